@@ -6,6 +6,16 @@ namespace QuadaNo.Tests
     public class SurveyTests : SurveyContext
     {
         [Fact]
+        public void IndexStartsTheSurvey()
+        {
+            var cut = RenderAt("/");
+            Assert.Contains("Benchmark your firm", cut.Find(".card-header").TextContent);
+            cut.Find("button").Click();
+            Assert.Equal("http://localhost/page1", Nav.Uri);
+            Assert.Contains("About your business", cut.Markup);
+        }
+
+        [Fact]
         public void Page1SlidersWriteTheAnswersAndNavigate()
         {
             var cut = RenderAt("/page1");

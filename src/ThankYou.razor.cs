@@ -5,10 +5,11 @@ using System.Net.Http;
 namespace QuadaNo.Pages
 {
     /// <summary>
-    /// Navigating to /thankyou renders this component. The route must stay unique among the app's
-    /// pages.
+    /// Navigating to /thankyou or /GetHelp renders this component. Each route must stay unique
+    /// among the app's pages.
     /// </summary>
     [Route("/thankyou")]
+    [Route("/GetHelp")]
     public class ThankYou : ComponentBase
     {
         /// <summary>

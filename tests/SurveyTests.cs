@@ -69,5 +69,13 @@ namespace QuadaNo.Tests
             Assert.Equal("http://localhost/summary", Nav.Uri);
             Assert.Contains("Executive Summary", cut.Markup);
         }
+
+        [Fact]
+        public void GetHelpOpensTheThankYouPage()
+        {
+            var cut = RenderAt("/GetHelp");
+            Assert.Contains("Thank You!", cut.Find(".card-header").TextContent);
+            Assert.Equal("/", cut.Find(".card-footer a").GetAttribute("href"));
+        }
     }
 }

@@ -24,6 +24,7 @@ namespace QuadaNo.Tests
             Assert.Equal("8", cut.Find("h1").TextContent);
             Assert.Contains("You scored 8 out of a possible 10 points.", text);
             Assert.Contains("Your strongest areas are Partners, Client Ratio, Staff Leverage, Hourly Rate, Practice Management, Collaboration, Document Management and your weakest areas are Cloud Readiness.", text);
+            Assert.Contains("5 Partners. That's 0.08% of the partners", text);
             Assert.Contains("That's a ratio of 300.", text);
             Assert.Contains("average hourly revenue of $10,000", text);
             Assert.Contains("billing approximately $17,600,000 per year", text);

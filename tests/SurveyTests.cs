@@ -19,8 +19,7 @@ namespace QuadaNo.Tests
         public void Page1SlidersWriteTheAnswersAndNavigate()
         {
             var cut = RenderAt("/page1");
-            var sliders = cut.FindAll("input[type=range]");
-            sliders[0].Input("5");
+            cut.FindAll("input[type=range]")[0].Input("5");
             cut.FindAll("input[type=range]")[1].Input("1500");
             cut.FindAll("input[type=range]")[2].Input("50");
             cut.FindAll("input[type=range]")[3].Input("200");

@@ -145,9 +145,7 @@ namespace QuadaNo.Pages
                 builder.AddMarkupContent(52, "\n                        Your Firm has ");
                 builder.AddContent(53, _surveyInfo.NumPartners);
                 builder.AddContent(54, " Partner. That's ");
-                // This is the same expression as PartnerRatioTop in OnInitialized, recomputed
-                // inline. Keep the two in step if either changes.
-                builder.AddContent(55, ((double)_surveyInfo.NumPartners / 5932 * 100).ToString("0.00"));
+                builder.AddContent(55, PartnerRatioTop.ToString("0.00"));
                 builder.AddMarkupContent(56, "% of the partners of the firm with the most\n                        amount of partners in the world");
                 builder.AddMarkupContent(57, "<a href=\"https://www.statista.com/statistics/188887/number-of-partners-of-leading-us-accounting-firms-2011/\" target=\"_blank\">(Deloitte in 2020)</a>");
                 builder.CloseElement();
@@ -158,7 +156,7 @@ namespace QuadaNo.Pages
                 builder.AddMarkupContent(59, "\n                        Your Firm has ");
                 builder.AddContent(60, _surveyInfo.NumPartners);
                 builder.AddContent(61, " Partners. That's ");
-                builder.AddContent(62, ((double)_surveyInfo.NumPartners / 5932 * 100).ToString("0.00"));
+                builder.AddContent(62, PartnerRatioTop.ToString("0.00"));
                 builder.AddMarkupContent(63, "% of the partners of the firm with the most\n                        amount of partners in the world ");
                 builder.AddMarkupContent(64, "<a href=\"https://www.statista.com/statistics/188887/number-of-partners-of-leading-us-accounting-firms-2011/\" target=\"_blank\">(Deloitte in 2020)</a>");
                 builder.CloseElement();
@@ -479,8 +477,6 @@ namespace QuadaNo.Pages
             // Score lives in the shared injected state and is only ever incremented below.
             // Resetting it here keeps a revisit of the page from adding onto the previous total.
             _surveyInfo.Score = 0;
-            // The result is written but not read by the render, which recomputes the same
-            // expression inline.
             PartnerRatioTop = (double)_surveyInfo.NumPartners / 5932 * 100;
             // The catch turns a failing division, such as a zero NumPartners when the fields are
             // integral, into a ratio of 0. That makes Client Ratio weak.
